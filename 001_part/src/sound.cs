@@ -1,0 +1,151 @@
+using UnityEngine;
+
+/// <summary>
+/// Single audio source shared by music and effects; survives scene loads so music carries across
+/// screens.
+/// </summary>
+public class sound : MonoBehaviour {
+	userData userData;
+	
+	public AudioClip bgmLobby;
+	public AudioClip bgmIngame;
+	public AudioClip bgmResult;
+
+	public AudioClip sfxBtnClick;
+	public AudioClip sfxClockItem;
+	public AudioClip sfxPointPress;
+	public AudioClip sfxPaintPress;
+	public AudioClip sfxTimer;
+	public AudioClip sfxItemIconCreate;
+	public AudioClip bgmClear;
+	public AudioClip bgmFail;
+	public AudioClip sfxIncorrect;
+
+	public AudioClip sfxClockIn;
+
+	public AudioClip sfxGalleryOpen;
+
+	AudioSource eh;
+	public bool isFadeOut;
+	float timer;
+	float volumeValue;
+
+	// Use this for initialization
+	public void Start () {
+		DontDestroyOnLoad (this.gameObject);
+		userData = GameObject.Find ("_var").GetComponent("userData") as userData;
+		eh = GetComponent (typeof(AudioSource)) as AudioSource;
+		isFadeOut = false;
+		timer = 0;
+		// Effects volume; PlayBgm sets music to the same 0.8 directly.
+		volumeValue = 0.8f;
+	}
+	
+	/// <summary>
+	/// Fade is frame-based: volume drops by 10% per frame, so from 0.8 it passes 0.03 after about
+	/// 32 frames, then playback stops.
+	/// </summary>
+	public void Update(){
+		if (isFadeOut == true) {
+			eh.volume = eh.volume * 0.9f;
+			timer = timer + Time.deltaTime;
+			if (eh.volume <= 0.03f) {
+				eh.Stop();
+				print (timer);
+				isFadeOut = false;
+			}
+		}
+	}
+
+	public void PlaySfxBtnPoint(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxPointPress);
+	}
+
+	public void PlaySfxGalleryOpen(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxGalleryOpen);
+	}
+
+	public void PlaySfxBtnPaint(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxPaintPress);
+	}
+	public void PlaySfxTimer(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxTimer);
+	}
+	public void PlaySfxItemIconCreate(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxItemIconCreate);
+	}
+	public void PlaySfxBtnClick(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxBtnClick);
+	}
+	public void PlaySfxClockItem(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxClockItem);
+	}
+	public void PlaySfxClockIn(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxClockIn);
+	}
+
+	public void SoundFadeOut(){
+		isFadeOut = true;
+	}
+	
+	public void PlaySfxIncorrect(){
+		eh.volume = volumeValue;
+		eh.PlayOneShot (sfxIncorrect);
+	}
+	/// <summary>
+	/// Clear and fail jingles cancel any fade and stop the music first, or the fade would keep
+	/// shrinking their volume.
+	/// </summary>
+	public void PlaySfxClear(){
+		isFadeOut = false;
+		eh.Stop ();
+		eh.volume = volumeValue;
+		eh.PlayOneShot (bgmClear);
+	}
+	public void PlaySfxFail(){
+		isFadeOut = false;
+		eh.Stop ();
+		eh.volume = volumeValue;
+		eh.PlayOneShot (bgmFail);
+	}
+
+	/// <summary>
+	/// An unknown name keeps the previous clip. With music disabled the clip is still set but
+	/// nothing plays.
+	/// </summary>
+	public void PlayBgm(string typeString) {
+		eh.Stop ();
+		switch (typeString) {	
+		case "lobby":
+			eh.clip = bgmLobby;
+			break;
+		case "ingame":
+			eh.clip = bgmIngame;
+			break;
+		case "result":
+			eh.clip = bgmResult;
+			break;
+		}
+		if(userData.IsBGM() == true) {
+			isFadeOut = false;
+			eh.volume = 0.8f;
+			eh.Play ();
+		}
+	}
+	
+	public void StopBgm() {
+		isFadeOut = true;
+	}
+	
+	public bool IsPlaying() {
+		return eh.isPlaying;
+	}
+}
