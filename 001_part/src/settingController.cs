@@ -107,8 +107,7 @@ public class settingController : MonoBehaviour {
 	}
 	public void BtnSFXOn() {
 		GameObject.Find ("btnSFXOn").GetComponent<fxBtns>().Touched();
-		// Only the stored flag changes here; effects methods in sound never read it, so it must be
-		// checked by callers.
+		// Only the stored flag changes here; the effects methods in sound read it before they play.
 		userData.SetIsSFX (true);
 		GameObject.Find ("btnSFXOn").GetComponent<Image>().sprite = btnOnSprite;
 		GameObject.Find ("btnSFXOff").GetComponent<Image>().sprite = btnOffSprite;

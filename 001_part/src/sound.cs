@@ -58,36 +58,44 @@ public class sound : MonoBehaviour {
 	}
 
 	public void PlaySfxBtnPoint(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxPointPress);
 	}
 
 	public void PlaySfxGalleryOpen(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxGalleryOpen);
 	}
 
 	public void PlaySfxBtnPaint(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxPaintPress);
 	}
 	public void PlaySfxTimer(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxTimer);
 	}
 	public void PlaySfxItemIconCreate(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxItemIconCreate);
 	}
 	public void PlaySfxBtnClick(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxBtnClick);
 	}
 	public void PlaySfxClockItem(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxClockItem);
 	}
 	public void PlaySfxClockIn(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxClockIn);
 	}
@@ -97,6 +105,7 @@ public class sound : MonoBehaviour {
 	}
 	
 	public void PlaySfxIncorrect(){
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (sfxIncorrect);
 	}
@@ -107,12 +116,14 @@ public class sound : MonoBehaviour {
 	public void PlaySfxClear(){
 		isFadeOut = false;
 		eh.Stop ();
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (bgmClear);
 	}
 	public void PlaySfxFail(){
 		isFadeOut = false;
 		eh.Stop ();
+		if (!userData.IsSFX ()) return;
 		eh.volume = volumeValue;
 		eh.PlayOneShot (bgmFail);
 	}
