@@ -137,7 +137,8 @@ public static partial class Game {
 			if (graphic != null && !graphic.color.Equals(Color.white)) shown.Add("colour " + graphic.color);
 			string state = obj.GetComponent<Animator>()?.state;
 			if (state != null) shown.Add("animation " + state);
-			if (shown.Count > 0) Host.Out.WriteLine("  " + obj.name + ": " + string.Join(", ", shown));
+			string parent = obj.transform.parent == null ? "" : obj.transform.parent.name + "/";
+			if (shown.Count > 0) Host.Out.WriteLine("  " + parent + obj.name + ": " + string.Join(", ", shown));
 		}
 		foreach (AudioSource source in Host.Objects.Select(o => o.GetComponent<AudioSource>()).Where(s => s != null))
 			Host.Out.WriteLine("music: " + (source.clip?.name ?? "none") + (source.isPlaying ? " playing" : " stopped"));

@@ -10,6 +10,22 @@ public static partial class Game {
 			btnCloseTutorial btn
 			btnNeverTutorial btn
 		""",
+		"""
+		contentItem themeItemSelfDestroyer
+			themeImage Image
+			uiLabelStage Text
+			stagePoints
+				stageFocus Image
+				stagePoint0 Image @-160,0
+				stagePoint1 Image @-80,0
+				stagePoint2 Image @0,0
+				stagePoint3 Image @80,0
+				stagePoint4 Image @160,0
+		""",
+		"""
+		picture Image
+			!pictureInformation Text
+		""",
 	};
 
 	static readonly Dictionary<string, string> Scenes = new Dictionary<string, string> {
@@ -27,6 +43,34 @@ public static partial class Game {
 				uiLabelBi Text
 				btnStart btn
 				btnGoogle btn
+			""",
+		["02_lobby"] = """
+			_mainController lobbyController scrollRect itemPointExpProgressBar
+			_ads UnityAds
+			Canvas
+				bg#lobbyBg Image
+				scrollView
+					scrollContent#scrollContent
+				txtItemPoint#txtItemPoint Text
+				uiLabelItemPointCount#uiLabelItemPointCount Text
+				itemPointExpProgressBar Animator
+					maskBar Image
+					gageBar Image
+				txtRecord Text
+				uiLabelRecord#uiLabelRecord Text
+				txtTotalScore Text
+				uiLabelTotalScore#uiLabelTotalScore Text
+				badgeNew#badgeNew Image
+				btnStart btn
+				btnGallery btn
+					badgeGalleryNew Image
+				btnSetting btn
+				btnCredit btn
+				btnAchievement btn
+				btnRank btn
+				btnAd btn
+				btnFacebook btn
+				btnPay btn
 			""",
 		["05_setting"] = """
 			_mainController settingController
@@ -57,6 +101,23 @@ public static partial class Game {
 		["06_credit"] = """
 			Canvas
 				credit Image
+			""",
+		["07_gallery"] = """
+			_mainController galleryController scrollRectPicture
+			Canvas
+				bgBlack Image Animator
+				scrollView
+					scrollContent#scrollContent
+				topUI
+					uiLabelTitle Text
+					btnClose btn
+				bottomUI
+					btnPrevious btn
+					btnInfo btn
+					btnNext btn
+				btnSubmit btn
+				!notice Image
+					uiLabelNoticeComment Text
 			""",
 		["09_allClear"] = """
 			Canvas

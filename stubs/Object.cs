@@ -92,7 +92,6 @@ namespace UnityEngine {
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
-		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 
 		internal Component Copy() => (Component)MemberwiseClone();
 	}
@@ -121,6 +120,9 @@ namespace UnityEngine {
 			Attach(newParent);
 			position = keep;
 		}
+
+		// A child of that name, active or not.
+		public Transform Find(string childName) => children.FirstOrDefault(c => c.name == childName);
 
 		internal void Attach(Transform newParent) {
 			parent?.children.Remove(this);

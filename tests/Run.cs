@@ -24,9 +24,13 @@ public abstract class Run {
 		return output.ToString().Substring(from);
 	}
 
+	// From the boot through the title's Start to the lobby.
+	protected string ToLobby() => Play("wait 3", "press _mainController.BtnStart", "wait 2");
+
 	protected static string Scene => Application.loadedLevelName;
 	protected static T On<T>(string name) => GameObject.Find(name).GetComponent<T>();
 	protected static string TextOf(string name) => On<Text>(name).text;
 	protected static string SpriteOf(string name) => On<Image>(name).sprite.name;
 	protected static userData UserData => On<userData>("_var");
+	protected static gameData GameData => On<gameData>("_var");
 }

@@ -30,6 +30,11 @@ public class StartTests : Run {
 	}
 
 	[Fact]
+	public void StartButtonReachesTheLobby() {
+		Assert.Contains("scene: 02_lobby", ToLobby());
+	}
+
+	[Fact]
 	public void GoogleButtonShowsTheLeaderboard() {
 		Assert.Contains("leaderboard: YOUR_LEADERBOARD_ID 0", Play("wait 3", "press _mainController.BtnGoogle"));
 	}

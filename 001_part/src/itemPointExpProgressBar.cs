@@ -21,7 +21,7 @@ public class itemPointExpProgressBar : MonoBehaviour {
 		anim = GameObject.Find("itemPointExpProgressBar").GetComponent<Animator>();
 	}
 	
-	public virtual void Start() {}
+	public virtual void Start() { SetMask(); }
 	
 	public virtual void SetMask() {
 		// Only the lobby and ingame scenes get a mask; elsewhere the sprite is left as it is.

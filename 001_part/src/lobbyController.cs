@@ -8,7 +8,7 @@ using UnityEngine.UI;
 [System.Serializable]
 public class lobbyController : MonoBehaviour {
 	private xmlReader _xmlReader;
-	private ads _ads;
+	private UnityAds _ads;
 	private sound _sound;
 	private gameConfig _gameConfig;
 	private userData _userData;
@@ -28,7 +28,7 @@ public class lobbyController : MonoBehaviour {
 	
 	public virtual void Start() {
 		_xmlReader = GameObject.Find("_var").GetComponent<xmlReader>();
-		_ads = GameObject.Find("_ads").GetComponent<ads>();
+		_ads = GameObject.Find("_ads").GetComponent<UnityAds>();
 		_sound = GameObject.Find("_sound").GetComponent<sound>();
 		_gameConfig = GameObject.Find("_var").GetComponent<gameConfig>();
 		_userData = GameObject.Find("_var").GetComponent<userData>();

@@ -21,9 +21,9 @@ public class UnityAds : MonoBehaviour
         {
             case ShowResult.Finished:
                 Debug.Log("The ad was successfully shown.");
-                // Calls GetReward only on this GameObject's components; skipped or failed ads
-                // grant nothing.
-                SendMessage ("GetReward"); 
+                // The reward goes to the loaded scene's controller; skipped or failed ads grant
+                // nothing.
+                GameObject.Find(SceneManager.GetActiveScene().name == "04_result" ? "_resultController" : "_mainController").SendMessage ("GetADReward");
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");
