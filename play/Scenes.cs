@@ -22,6 +22,25 @@ public static partial class Game {
 				stagePoint3 Image @80,0
 				stagePoint4 Image @160,0
 		""",
+		"btnIconPrefab#btnIcon Image Animator btnIcon",
+		"""
+		fxClearPrefab fxClear
+			clearTxt1 Image
+			clearTxt2 Image
+		""",
+		"""
+		fxFailPrefab fxFail
+			txt_timeOver Text
+			txt_comment Text
+			txt Image
+		""",
+		"""
+		fxClockPrefab Animator fxClock
+			uiLabelFxClockTimer Text
+		""",
+		"fxHintPrefab Image Animator fxHint",
+		"paintPrefab Image paint",
+		"fxPointParticlePrefab fxPointParticle",
 		"""
 		picture Image
 			!pictureInformation Text
@@ -71,6 +90,20 @@ public static partial class Game {
 				btnAd btn
 				btnFacebook btn
 				btnPay btn
+			""",
+		["03_ingame"] = """
+			_mainController ingameController ingameTimer ingameFxClear itemPointExpProgressBar
+			Canvas
+				timerGage Image
+				itemPointExpProgressBar Animator
+					maskBar Image
+					gageBar Image
+				uiLabelStage Text
+				txtItemPoint#txtItemPoint Text
+				uiLabelItemPointCount#uiLabelItemPointCount Text
+				icons
+				btnItemClock btn
+				btnItemHint btn
 			""",
 		["05_setting"] = """
 			_mainController settingController

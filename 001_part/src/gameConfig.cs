@@ -8,6 +8,7 @@ public class gameConfig : MonoBehaviour {
 
 	public float timerMax = 60;
 	public float fxClockDuration = 5;
+	public float penaltyValue = 5;
 	public int itemPointExpMax = 1000;
 	public int itemPointExpValue = 100;
 	public int adRewardValue = 1;
@@ -21,6 +22,7 @@ public class gameConfig : MonoBehaviour {
 
 	public float TimerMax () { return timerMax; }
 	public float FxClockDuration () { return fxClockDuration; }
+	public float PenaltyValue () { return penaltyValue; }
 	public int ItemPointExpMax () { return itemPointExpMax; }
 	public int ItemPointExpValue () { return itemPointExpValue; }
 	public int AdRewardValue () { return adRewardValue; }

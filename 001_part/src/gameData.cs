@@ -31,8 +31,11 @@ public class gameData : MonoBehaviour {
 	public string PreviousScene () { return previousScene; }
 	public void SetPreviousScene (string sceneValue) { previousScene = sceneValue; }
 	public bool IsClear () { return isClear; }
+	public void SetIsClear (bool boolValue) { isClear = boolValue; }
 	public float LeftTime () { return leftTime; }
+	public void SetLeftTime (float timeValue) { leftTime = timeValue; }
 	public int Score () { return score; }
+	public void SetScore (int scoreValue) { score = scoreValue; }
 	public int ThemeCount () { return themeCount; }
 	public string ThemeName (int themeId) { return xmlReader.StringValue ("theme" + themeId); }
 
