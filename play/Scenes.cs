@@ -42,6 +42,16 @@ public static partial class Game {
 		"paintPrefab Image paint",
 		"fxPointParticlePrefab fxPointParticle",
 		"""
+		windowReviewPrefab windowReview
+			btnWindowOk btn
+			btnWindowClose btn
+		""",
+		"""
+		windowGameAdPrefab windowReview
+			btnWindowOk btn
+			btnWindowClose btn
+		""",
+		"""
 		picture Image
 			!pictureInformation Text
 		""",
@@ -50,7 +60,7 @@ public static partial class Game {
 	static readonly Dictionary<string, string> Scenes = new Dictionary<string, string> {
 		["00_preTitle"] = """
 			_preTitle preTitle
-			_var prefs userData gameData gameConfig xmlReader inputKey
+			_var prefs userData gameData gameConfig xmlReader achievementManager inputKey
 			_sound AudioSource sound
 			_googlePlayService GooglePlayService
 			""",
@@ -105,6 +115,36 @@ public static partial class Game {
 				btnItemClock btn
 				btnItemHint btn
 			""",
+		["04_result"] = """
+			_resultController resultController itemPointExpProgressBar
+			_ads UnityAds
+			Canvas
+				bg Image
+				resultImageSuccess Image
+				resultImageFail Image
+				uiLabelResult Text
+				uiLabelThemeName Text
+				uiLabelStageNum Text
+				txtRecord Text
+				uiLabelRecord Text
+				txtTotalScore Text
+				uiLabelTotalScore Text
+				txtItemPoint#txtItemPoint Text
+				uiLabelItemPointCount#uiLabelItemPointCount Text
+				itemPointExpProgressBar Animator
+					maskBar Image
+					gageBar Image
+				btnStart btn
+				btnRetry btn
+				btnLobby btn
+				btnGallery btn
+					badgeGalleryNew Image
+				btnAchievement btn
+				btnRank btn
+				btnAd btn
+				btnFacebook btn
+				btnPay btn
+			""",
 		["05_setting"] = """
 			_mainController settingController
 			Canvas
@@ -151,6 +191,14 @@ public static partial class Game {
 				btnSubmit btn
 				!notice Image
 					uiLabelNoticeComment Text
+			""",
+		["08_resultGallery"] = """
+			_mainController resultGalleryController
+			Canvas
+				uiLabelTitle Text
+				themeImage Image
+				txtImage_congratulation Image
+				uiTxtComment Text
 			""",
 		["09_allClear"] = """
 			Canvas

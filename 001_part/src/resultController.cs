@@ -243,6 +243,7 @@ public class resultController : MonoBehaviour {
             if (userData.ItemPointExp() + bonusExp < gameConfig.ItemPointExpMax())
             {
                 userData.SetItemPointExp(userData.ItemPointExp() + bonusExp);
+                itemPointExpProgressBar.FxItemBarIncrease();
             }else
             {
                 // Reaching the max grants exactly one item point and carries the remainder.
@@ -251,6 +252,7 @@ public class resultController : MonoBehaviour {
                 int overflowedExp = (bonusExp + userData.ItemPointExp()) - gameConfig.ItemPointExpMax();
                 userData.SetItemPointCount(userData.ItemPointCount() + 1);
                 userData.SetItemPointExp(overflowedExp);
+                StartCoroutine(itemPointExpProgressBar.FxItemBarFull());
             }
         }else
         {

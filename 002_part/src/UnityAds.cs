@@ -4,6 +4,12 @@ using UnityEngine.SceneManagement;
  
 public class UnityAds : MonoBehaviour
 {
+    public void ShowInterstitial()
+    {
+        if (Advertisement.IsReady("video"))
+            Advertisement.Show("video");
+    }
+
     public void ShowRewardedAd()
     {
         // When no ad is ready, nothing is shown and no reward is granted.
