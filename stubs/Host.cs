@@ -95,7 +95,7 @@ namespace UnityEngine {
 		// References to the original's own objects are mapped to the clone's.
 		static GameObject Copy(GameObject original, Transform parent, Dictionary<object, object> map) {
 			var copy = new GameObject(original.name) { tag = original.tag };
-			copy.SetActive(original.activeSelf);
+			copy.SetActive(original.active);
 			copy.transform.localPosition = original.transform.localPosition;
 			copy.transform.localScale = original.transform.localScale;
 			copy.transform.Attach(parent);

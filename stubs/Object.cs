@@ -29,7 +29,7 @@ namespace UnityEngine {
 	public sealed class GameObject : Object {
 		internal readonly List<Component> components = new List<Component>();
 		internal bool kept, prefab, destroyed;
-		bool active = true;
+		internal bool active = true;
 		public string tag = "Untagged";
 
 		public GameObject(string name) {
@@ -40,7 +40,6 @@ namespace UnityEngine {
 		}
 
 		public Transform transform => (Transform)components[0];
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		// Hiding an object hides its children too; coroutines running on them end.
@@ -91,7 +90,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
 
 		internal Component Copy() => (Component)MemberwiseClone();
 	}

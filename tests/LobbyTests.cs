@@ -44,7 +44,9 @@ public class LobbyTests : Run {
 		Play("wait 0.1");
 		GameData.themeCount = 3;
 		UserData.SetRecord(2, 0, 0);
+		UserData.SetIsTutorial(false);
 		ToLobby();
+		Assert.Null(GameObject.Find("tutorial"));
 		Assert.Null(GameObject.Find("contentItem2"));
 		Play("drag scrollContent -500", "wait 0.1");
 		Assert.NotNull(GameObject.Find("contentItem2"));

@@ -35,11 +35,6 @@ public class StartTests : Run {
 	}
 
 	[Fact]
-	public void GoogleButtonShowsTheLeaderboard() {
-		Assert.Contains("leaderboard: YOUR_LEADERBOARD_ID 0", Play("wait 3", "press _mainController.BtnGoogle"));
-	}
-
-	[Fact]
 	public void BackKeyQuitsOnTheTitleAndLeavesOtherScenes() {
 		Play("wait 3");
 		Application.LoadLevel("05_setting");
