@@ -137,13 +137,13 @@ namespace UnityEngine {
 		public static void Step() {
 			frame++;
 			List<MonoBehaviour> live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-			foreach (MonoBehaviour b in live.Where(b => !b.started)) {
+			foreach (MonoBehaviour b in live.Where(b => !b.started && Live(b))) {
 				b.started = true;
 				Call(b, "Start");
 			}
-			foreach (MonoBehaviour b in live.Where(b => !b.gameObject.destroyed && b.gameObject.activeInHierarchy)) Call(b, "Update");
+			foreach (MonoBehaviour b in live.Where(Live)) Call(b, "Update");
 			foreach (Routine r in routines.ToList())
-				if (!Alive(r)) routines.Remove(r);
+				if (!Live(r.owner)) routines.Remove(r);
 				else if (frame >= r.wakeFrame && Time >= r.wakeTime - 1e-6) Resume(r);
 			foreach (var d in doomed.Where(d => d.time <= Time + 1e-6).ToList()) {
 				doomed.Remove(d);
@@ -161,7 +161,7 @@ namespace UnityEngine {
 			for (int frames = (int)Math.Round(seconds / FrameTime); frames > 0 && !Quit; frames--) Step();
 		}
 
-		static bool Alive(Routine r) => !r.owner.gameObject.destroyed && r.owner.gameObject.activeInHierarchy;
+		static bool Live(Component c) => !c.gameObject.destroyed && c.gameObject.activeInHierarchy;
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator iterator) {
 			var routine = new Routine { owner = owner, iterator = iterator };
