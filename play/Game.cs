@@ -38,7 +38,8 @@ public static partial class Game {
 
 	// A line a object: its name (!name: inactive; name#tag: tagged), then its components and
 	// @x,y for its local position; "btn" stands for Image Animator fxBtns. A tab more than the
-	// line above makes it that line's child.
+	// line above makes it that line's child. An Image starts with a blank sprite of its object's
+	// name, as a scene holds its art.
 	static List<GameObject> Declare(string text) {
 		var made = new List<GameObject>();
 		var parents = new List<Transform>();
@@ -57,6 +58,8 @@ public static partial class Game {
 					obj.transform.localPosition = new Vector3(xy[0], xy[1], 0);
 				} else foreach (string type in (word == "btn" ? "Image Animator fxBtns" : word).Split(' ')) obj.AddComponent(types[type]);
 			}
+			Image image = obj.GetComponent<Image>();
+			if (image != null) image.sprite = new Sprite { name = obj.name };
 			obj.SetActive(words[0][0] != '!');
 			made.Add(obj);
 		}
@@ -135,6 +138,8 @@ public static partial class Game {
 			if (sprite != null) shown.Add("sprite " + sprite.name);
 			Graphic graphic = obj.GetComponent<Graphic>();
 			if (graphic != null && !graphic.color.Equals(Color.white)) shown.Add("colour " + graphic.color);
+			float scale = obj.transform.localScale.x;
+			if (scale != 1) shown.Add("scale " + scale.ToString("0.###", CultureInfo.InvariantCulture));
 			string state = obj.GetComponent<Animator>()?.state;
 			if (state != null) shown.Add("animation " + state);
 			string parent = obj.transform.parent == null ? "" : obj.transform.parent.name + "/";

@@ -42,12 +42,12 @@ public static partial class Game {
 		"paintPrefab Image paint",
 		"fxPointParticlePrefab fxPointParticle",
 		"""
-		windowReviewPrefab windowReview
+		windowReviewPrefab Image windowReview
 			btnWindowOk btn
 			btnWindowClose btn
 		""",
 		"""
-		windowGameAdPrefab windowReview
+		windowGameAdPrefab Image windowReview
 			btnWindowOk btn
 			btnWindowClose btn
 		""",
