@@ -36,6 +36,7 @@ public class tutorial : MonoBehaviour {
 			GetComponent<Image>().sprite = tutorial_en;
 
 		GameObject.Find ("btnLabelNever").GetComponent<Text>().text = xmlReader.StringValue("tutorialNever");
+		GameObject.Find ("btnNeverTutorial").GetComponent<Image>().sprite = userData.IsTutorial () ? checkSprite : checkSpriteTrue;
 	}
 
 	public void BtnClose() {
