@@ -128,9 +128,9 @@ public class lobbyController : MonoBehaviour {
 	/// stage of that theme.
 	/// </summary>
 	public virtual void CheckPlayAble() {
-		int openedLevelId = _scrollRect.FocusedThemeId();
-		if (openedLevelId <= _userData.OpenedThemeId()) {
-			if (_userData.FocusStageId(openedLevelId) <= _userData.OpenedStageId(openedLevelId)) isPlayAble = true;
+		int focusedThemeId = _scrollRect.FocusedThemeId();
+		if (focusedThemeId <= _userData.OpenedThemeId()) {
+			if (_userData.FocusStageId(focusedThemeId) <= _userData.OpenedStageId(focusedThemeId)) isPlayAble = true;
 			else isPlayAble = false;
 		} else {
 			isPlayAble = false;

@@ -22,7 +22,7 @@ public class preTitle : MonoBehaviour {
 	// Start
 	//==========================================================================
 	public void Start() {
-		StartCoroutine(LoadLobby());
+		StartCoroutine(LoadTitle());
 	}
 	
 	//==========================================================================
@@ -31,9 +31,9 @@ public class preTitle : MonoBehaviour {
 	public void Update() {}
 	
 	//==========================================================================
-	// loadLobby
+	// loadTitle
 	//==========================================================================
-	public IEnumerator LoadLobby() {
+	public IEnumerator LoadTitle() {
 		yield return new WaitForSeconds(2);
 		Application.LoadLevel("01_title");
 	}

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class resultController : MonoBehaviour {
     //ref
     xmlReader xmlReader;
-    GameObject googleAds;
+    GameObject ads;
     GameObject googlePlayService;
     sound sound;
     gameConfig gameConfig;
@@ -50,7 +50,7 @@ public class resultController : MonoBehaviour {
     void Start () {
         xmlReader = GameObject.Find("_var").GetComponent<xmlReader>();
         googlePlayService = GameObject.Find("_googlePlayService");
-        googleAds = GameObject.Find("_ads");
+        ads = GameObject.Find("_ads");
         sound = GameObject.Find("_sound").GetComponent<sound>();
         gameConfig = GameObject.Find("_var").GetComponent<gameConfig>();
         ingameController = GetComponent<ingameController>();
@@ -67,7 +67,7 @@ public class resultController : MonoBehaviour {
         // depends on userData.
         userData.IncreaseInterstitialAdCount();
         if (userData.InterstitialAdCount() == 5)
-            googleAds.SendMessage("ShowInterstitial");
+            ads.SendMessage("ShowInterstitial");
         //=====
         isBtnNext = false;
         // Order matters. SetRecordArray must run before SetBtnStart and SetUILabel, because it

@@ -25,7 +25,7 @@ public class sound : MonoBehaviour {
 
 	public AudioClip sfxGalleryOpen;
 
-	AudioSource eh;
+	AudioSource audioSource;
 	public bool isFadeOut;
 	float timer;
 	float volumeValue;
@@ -34,7 +34,7 @@ public class sound : MonoBehaviour {
 	public void Start () {
 		DontDestroyOnLoad (this.gameObject);
 		userData = GameObject.Find ("_var").GetComponent("userData") as userData;
-		eh = GetComponent (typeof(AudioSource)) as AudioSource;
+		audioSource = GetComponent (typeof(AudioSource)) as AudioSource;
 		isFadeOut = false;
 		timer = 0;
 		// Effects volume; PlayBgm sets music to the same 0.8 directly.
@@ -47,10 +47,10 @@ public class sound : MonoBehaviour {
 	/// </summary>
 	public void Update(){
 		if (isFadeOut == true) {
-			eh.volume = eh.volume * 0.9f;
+			audioSource.volume = audioSource.volume * 0.9f;
 			timer = timer + Time.deltaTime;
-			if (eh.volume <= 0.03f) {
-				eh.Stop();
+			if (audioSource.volume <= 0.03f) {
+				audioSource.Stop();
 				print (timer);
 				isFadeOut = false;
 			}
@@ -59,45 +59,45 @@ public class sound : MonoBehaviour {
 
 	public void PlaySfxBtnPoint(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxPointPress);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxPointPress);
 	}
 
 	public void PlaySfxGalleryOpen(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxGalleryOpen);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxGalleryOpen);
 	}
 
 	public void PlaySfxBtnPaint(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxPaintPress);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxPaintPress);
 	}
 	public void PlaySfxTimer(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxTimer);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxTimer);
 	}
 	public void PlaySfxItemIconCreate(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxItemIconCreate);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxItemIconCreate);
 	}
 	public void PlaySfxBtnClick(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxBtnClick);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxBtnClick);
 	}
 	public void PlaySfxClockItem(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxClockItem);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxClockItem);
 	}
 	public void PlaySfxClockIn(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxClockIn);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxClockIn);
 	}
 
 	public void SoundFadeOut(){
@@ -106,8 +106,8 @@ public class sound : MonoBehaviour {
 	
 	public void PlaySfxIncorrect(){
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (sfxIncorrect);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (sfxIncorrect);
 	}
 	/// <summary>
 	/// Clear and fail jingles cancel any fade and stop the music first, or the fade would keep
@@ -115,17 +115,17 @@ public class sound : MonoBehaviour {
 	/// </summary>
 	public void PlaySfxClear(){
 		isFadeOut = false;
-		eh.Stop ();
+		audioSource.Stop ();
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (bgmClear);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (bgmClear);
 	}
 	public void PlaySfxFail(){
 		isFadeOut = false;
-		eh.Stop ();
+		audioSource.Stop ();
 		if (!userData.IsSFX ()) return;
-		eh.volume = volumeValue;
-		eh.PlayOneShot (bgmFail);
+		audioSource.volume = volumeValue;
+		audioSource.PlayOneShot (bgmFail);
 	}
 
 	/// <summary>
@@ -133,22 +133,22 @@ public class sound : MonoBehaviour {
 	/// nothing plays.
 	/// </summary>
 	public void PlayBgm(string typeString) {
-		eh.Stop ();
+		audioSource.Stop ();
 		switch (typeString) {	
 		case "lobby":
-			eh.clip = bgmLobby;
+			audioSource.clip = bgmLobby;
 			break;
 		case "ingame":
-			eh.clip = bgmIngame;
+			audioSource.clip = bgmIngame;
 			break;
 		case "result":
-			eh.clip = bgmResult;
+			audioSource.clip = bgmResult;
 			break;
 		}
 		if(userData.IsBGM() == true) {
 			isFadeOut = false;
-			eh.volume = 0.8f;
-			eh.Play ();
+			audioSource.volume = 0.8f;
+			audioSource.Play ();
 		}
 	}
 	
@@ -157,6 +157,6 @@ public class sound : MonoBehaviour {
 	}
 	
 	public bool IsPlaying() {
-		return eh.isPlaying;
+		return audioSource.isPlaying;
 	}
 }
