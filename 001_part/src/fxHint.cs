@@ -13,7 +13,7 @@ public class fxHint : MonoBehaviour {
 		// Reparents under the Canvas, then resets scale to 1 because reparenting keeps world
 		// scale.
 		rect.SetParent (GameObject.Find("Canvas").GetComponent<RectTransform>());
-		rect.transform.localScale = new Vector3(1, 1, 1);
+		rect.localScale = new Vector3(1, 1, 1);
 		rect.localPosition = GameObject.Find("Canvas").GetComponent<RectTransform>().localPosition;
 		anim = GetComponent<Animator> ();
 		anim.Play ("fxHint_in");

@@ -91,8 +91,7 @@ public class galleryController : MonoBehaviour {
 			
 			// Shows every picture's info overlay, not only the focused one; BtnSubmit hides them
 			// all again.
-			UnityScript.Lang.Array array = new UnityScript.Lang.Array ();
-			array = scrollRectPicture.PictureInformationsArray ();
+			UnityScript.Lang.Array array = scrollRectPicture.PictureInformationsArray ();
 			GameObject obj;
 			for (int i = 0; i < array.length; i++) {
 				obj = (GameObject)array[i];
@@ -120,8 +119,7 @@ public class galleryController : MonoBehaviour {
 			btnSubmit.SetActive(false);
 			isFullScreen = false;
 			
-			UnityScript.Lang.Array array = new UnityScript.Lang.Array ();
-			array = scrollRectPicture.PictureInformationsArray ();
+			UnityScript.Lang.Array array = scrollRectPicture.PictureInformationsArray ();
 			GameObject obj;
 			for (int i = 0; i < array.length; i++) {
 				obj = (GameObject)array[i];

@@ -17,8 +17,7 @@ public class ingameFxClear : MonoBehaviour {
 	}
 	
 	public virtual void SetFxIcon() {
-		GameObject[] btnIcons = null;
-		btnIcons = GameObject.FindGameObjectsWithTag("btnIcon");
+		GameObject[] btnIcons = GameObject.FindGameObjectsWithTag("btnIcon");
 		foreach (GameObject obj in btnIcons) {
 			if (obj.GetComponent<btnIcon>().IsIncorrect()) {
 				// Keeps only the last incorrect icon found; with none, iconObj stays null and
@@ -31,25 +30,19 @@ public class ingameFxClear : MonoBehaviour {
 	
 	public virtual void Update() {
 		if (isCenter) {
-			timer = (timer + Time.deltaTime);
+			timer += Time.deltaTime;
 			Vector3 position = iconObj.GetComponent<RectTransform>().localPosition;
 			// Each frame shrinks both axes by 5.5%, so x 200 falls to about 0.1 in roughly 140
 			// frames, independent of frame rate.
-			position.x = position.x * 0.945f;
+			position.x *= 0.945f;
+			position.y *= 0.945f;
 			iconObj.GetComponent<RectTransform>().localPosition = position;
-			position = iconObj.GetComponent<RectTransform>().localPosition;
-			position.y = position.y * 0.945f;
-			iconObj.GetComponent<RectTransform>().localPosition = position;
-			position = iconObj.GetComponent<RectTransform>().localPosition;
 			// Finishes only when both axes are within 0.1 of zero and at least 1.5 seconds have
 			// passed, so a near-centred icon still waits out the delay.
-			if (!(position.x > .1f) && !(position.x < -.1f) && !(position.y > .1f) && !(position.y < -.1f) && !(timer < 1.5f)) {
+			if (position.x <= .1f && position.x >= -.1f && position.y <= .1f && position.y >= -.1f && timer >= 1.5f) {
 				isCenter = false;
-				position = iconObj.GetComponent<RectTransform>().localPosition;
 				// Snap exactly to zero, since the geometric decay never reaches it.
 				position.x = 0;
-				iconObj.GetComponent<RectTransform>().localPosition = position;
-				position = iconObj.GetComponent<RectTransform>().localPosition;
 				position.y = 0;
 				iconObj.GetComponent<RectTransform>().localPosition = position;
 				CenterComplete();

@@ -28,7 +28,7 @@ public class ingameTimer : MonoBehaviour {
 			// With TimerMax 60 and 15 seconds left, the gauge x scale is 0.25.
 			gageScale.x = timerValue / _gameConfig.TimerMax();
 			timerGage.transform.localScale = gageScale;
-			if (  !(timerValue > 0)) {
+			if (timerValue <= 0) {
 				TimeOver();
 				// Cleared after TimeOver so the call is not repeated next frame.
 				isPlay = false;
@@ -36,7 +36,7 @@ public class ingameTimer : MonoBehaviour {
 		}
 		// Runs even when not playing; turns red once at or below 20% of TimerMax, e.g. 12 of 60
 		// seconds.
-		if (!isTimerRed && !(timerValue > (_gameConfig.TimerMax() * .2f))) {
+		if (!isTimerRed && timerValue <= _gameConfig.TimerMax() * .2f) {
 			isTimerRed = true;
 			TimerRed();
 		}
@@ -65,6 +65,6 @@ public class ingameTimer : MonoBehaviour {
 	public virtual void DecreaseTimerValue(float penaltyValue) {
 		timerValue -= penaltyValue;
 		// Clamped so penalties never leave a negative value to scale the gauge with.
-		if (  !(timerValue > 0)) timerValue = 0;
+		if (timerValue <= 0) timerValue = 0;
 	}
 }

@@ -78,7 +78,7 @@ public class prefs : MonoBehaviour {
 	public virtual bool GetBool(string keyValue) {
 		bool boolValue;
 		// Only a stored 1 reads true; missing keys read 0, so they are false.
-		if ((PlayerPrefs.GetInt(keyValue)==1)) {
+		if (PlayerPrefs.GetInt(keyValue)==1) {
 			boolValue = true;
 		} else {
 			boolValue = false;
@@ -95,13 +95,13 @@ public class prefs : MonoBehaviour {
 		// four noise characters between.
 		int lengthX = 5 * stringValue.Length;
 		for(int i=0; i <= lengthX - 1; ++i) {
-			if ((i % 5==0)) {
+			if (i % 5==0) {
 				// For "apple", positions 0, 5, 10, 15 and 20 hold a, p, p, l, e.
 				encodedString += stringValue[i / 5];
 			} else {
 				// The integer Random.Range excludes its upper bound, so the last noise character
 				// is never chosen.
-				encodedString += noiseString[Random.Range(0, (noiseString.Length - 1))];
+				encodedString += noiseString[Random.Range(0, noiseString.Length - 1)];
 			}
 		}
 		return encodedString;

@@ -278,13 +278,13 @@ public class resultController : MonoBehaviour {
         // grey.
         if (userData.ItemPointCount() <= 0)
         {
-            GameObject.FindWithTag("txtItemPoint").GetComponent<Text>().color = new Vector4(1, 0, 0, 1);
-            GameObject.FindWithTag("uiLabelItemPointCount").GetComponent<Text>().color = new Vector4(1, 0, 0, 1);
+            GameObject.FindWithTag("txtItemPoint").GetComponent<Text>().color = new Color(1, 0, 0, 1);
+            GameObject.FindWithTag("uiLabelItemPointCount").GetComponent<Text>().color = new Color(1, 0, 0, 1);
         }
         else
         {
-            GameObject.FindWithTag("txtItemPoint").GetComponent<Text>().color = new Vector4(0.3f, 0.3f, 0.3f, 1);
-            GameObject.FindWithTag("uiLabelItemPointCount").GetComponent<Text>().color = new Vector4(0.3f, 0.3f, 0.3f, 1);
+            GameObject.FindWithTag("txtItemPoint").GetComponent<Text>().color = new Color(0.3f, 0.3f, 0.3f, 1);
+            GameObject.FindWithTag("uiLabelItemPointCount").GetComponent<Text>().color = new Color(0.3f, 0.3f, 0.3f, 1);
         }
         uiLabelThemeName.text = gameData.ThemeName(gameData.PresentThemeId());
         uiLabelTotalScore.text = "" + userData.TotalScore();
