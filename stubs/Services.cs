@@ -13,11 +13,6 @@ namespace UnityEngine.SocialPlatforms {
 	}
 }
 
-namespace UnityEngine.SocialPlatforms.GameCenter {
-	// Only so that the namespace GooglePlayService names exists; nothing in it is called.
-	public class GameCenterPlatform {}
-}
-
 namespace UnityEngine {
 	public static class Social {
 		class LocalUser : ILocalUser {
