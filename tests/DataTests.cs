@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J14 Google Play services, J15 saved data.
+// Google Play services, saved data.
 public class DataTests : Run {
 	[Fact]
 	public void PostedScoreShowsOnTheLeaderboard() {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J10 gallery.
+// Gallery.
 public class GalleryTests : Run {
 	[Fact]
 	public void EmptyGalleryShowsItsNotice() {

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J5 play a stage, J6 in-stage items.
+// Play a stage, in-stage items.
 public class IngameTests : Run {
 	public IngameTests() {
 		Play("wait 0.1");

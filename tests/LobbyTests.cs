@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J3 lobby, J4 the lobby's buttons.
+// Lobby, the lobby's buttons.
 public class LobbyTests : Run {
 	static Color Red => new Color(1, 0, 0, 1);
 

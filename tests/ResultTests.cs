@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J7 result, J8 its windows, J9 result gallery, J4 the result's buttons, J14 achievements.
+// Result, its windows, result gallery, the result's buttons, achievements.
 public class ResultTests : Run {
 	public ResultTests() {
 		Play("wait 0.1");

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J11 settings, J12 tutorial overlay.
+// Settings, tutorial overlay.
 public class SettingTests : Run {
 	public SettingTests() {
 		Play("wait 3");

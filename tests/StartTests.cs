@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J1 boot, J2 title, J13 back key.
+// Boot, title, back key.
 public class StartTests : Run {
 	[Fact]
 	public void BootTurnsPortraitAndReachesTheTitleAfterTwoSeconds() {
