@@ -33,7 +33,7 @@ public class ingameFxClear : MonoBehaviour {
 			timer += Time.deltaTime;
 			Vector3 position = iconObj.GetComponent<RectTransform>().localPosition;
 			// Each frame shrinks both axes by 5.5%, so x 200 falls to about 0.1 in roughly 140
-			// frames, independent of frame rate.
+			// frames, however long a frame lasts.
 			position.x *= 0.945f;
 			position.y *= 0.945f;
 			iconObj.GetComponent<RectTransform>().localPosition = position;
